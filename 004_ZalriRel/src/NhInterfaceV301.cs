@@ -544,7 +544,7 @@ namespace ZalriRel
             ht_bzlx_name.Add("9", "其它");
 
             // 排放标准
-            ht_pfbz_name.Add("0", "国 0");
+            ht_pfbz_name.Add("0", "国0");
             ht_pfbz_name.Add("1", "国Ⅰ");
             ht_pfbz_name.Add("2", "国Ⅱ");
             ht_pfbz_name.Add("3", "国Ⅲ");
