@@ -26,7 +26,7 @@ namespace StandIns
             vehicles = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "platform.json")))["vehicles"].AsArray();
         }
 
-        public async Task Handle(HttpContext context, bool write)
+        public async Task Handle(HttpContext context)
         {
             IFormCollection form = await context.Request.ReadFormAsync();
             JsonNode data = JsonNode.Parse(form["jsondata"].ToString());
@@ -37,7 +37,7 @@ namespace StandIns
             else
                 lock (registrations)
                 {
-                    reply = jkid.StartsWith("W") == write ? Answer(jkid, data["body"][0].AsObject()) : Failure("接口地址错误");
+                    reply = Answer(jkid, data["body"][0].AsObject());
                 }
             reply["jkid"] = jkid;
             reply["reponseTime"] = DateTime.Now.ToString("yyyyMMddHHmmss");

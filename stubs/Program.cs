@@ -23,8 +23,8 @@ namespace StandIns
             WebApplication app = builder.Build();
             app.Urls.Add(url);
             PlatformStandIn platform = new PlatformStandIn(app.Configuration.GetSection("Platform"));
-            app.MapPost("/platform/query", request => platform.Handle(request, false));
-            app.MapPost("/platform/write", request => platform.Handle(request, true));
+            app.MapPost("/platform/query", platform.Handle);
+            app.MapPost("/platform/write", platform.Handle);
             SupervisorStandIn supervisor = new SupervisorStandIn();
             app.MapPost("/nh", supervisor.Handle);
             app.Start();

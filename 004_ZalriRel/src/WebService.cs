@@ -49,8 +49,8 @@ namespace ZalriRel
             System.Xml.XmlNode result = reply.SelectSingleNode("//s:sendRequestResult", nsm);
             ResponeMessage rpm = new ResponeMessage();
             rpm.errorCode = int.Parse(result["errorCode", serviceNamespace].InnerText);
-            rpm.errorMessage = result["errorMessage", serviceNamespace]?.InnerText ?? "";
-            rpm.value = result["value", serviceNamespace]?.InnerText ?? "";
+            rpm.errorMessage = result["errorMessage", serviceNamespace].InnerText;
+            rpm.value = result["value", serviceNamespace].InnerText;
             return rpm;
         }
     }
