@@ -203,9 +203,7 @@ namespace MiraVio
 						// On success code is overwritten with the exemption value, so it no longer
 						// holds the reply code "1".
 						code = ht_list[0]["exemption"].ToString();
-						// Throws if failreason is missing or null even when exemption is present;
-						// the catch then sets code to "-1".
-						receiveMsg = ht_list[0]["failreason"].ToString();
+						receiveMsg = ((ht_list[0]["failreason"] == null) ? "" : ht_list[0]["failreason"].ToString());
 						return true;
 					}
 					receiveMsg += "平台返回信息中不包含免检状态字段\r\n";
@@ -380,7 +378,7 @@ namespace MiraVio
 						// A test method code not present in ht_jcff_name yields null and ToString
 						// throws; the catch then returns false.
 						jcff = this.ht_jcff_name[list[0]["testmethod"].ToString()].ToString();
-						empty = "查询VIN(" + vin + ")检测方法结果：VIN:" + list[0]["vin"].ToString() + "|testmethod:" + list[0]["testmethod"].ToString() + "|inspstationname:" + ((list[0].Contains("inspstationname") ? list[0]["inspstationname"].ToString() : null) ?? "");
+						empty = "查询VIN(" + vin + ")检测方法结果：VIN:" + ((list[0]["vin"] == null) ? "" : list[0]["vin"].ToString()) + "|testmethod:" + list[0]["testmethod"].ToString() + "|inspstationname:" + ((list[0].Contains("inspstationname") ? list[0]["inspstationname"].ToString() : null) ?? "");
 						return true;
 					}
 					empty = "解析返回信息完成，查询检测方法信息为空，返回的信息：" + text3;
@@ -526,9 +524,7 @@ namespace MiraVio
 							{
 								need_upload = true;
 							}
-							// Throws when message is absent, turning an otherwise valid answer
-							// into a false return through the catch.
-							error_info = list[0]["message"].ToString();
+							error_info = ((list[0]["message"] == null) ? "" : list[0]["message"].ToString());
 							return true;
 						}
 						error_info = "解析返回信息完成，检测是否需要为空，返回的信息：" + text3;
