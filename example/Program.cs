@@ -41,7 +41,7 @@ namespace Example
             string url = args.Length > 0 ? args[0] : "http://127.0.0.1:5080";
             string msg, code;
 
-            Console.WriteLine("== 003_MiraVio: provincial platform ==");
+            Console.WriteLine("== MiraVio: provincial platform ==");
             LanvoRaControl2018 platform = new LanvoRaControl2018(url + "/platform/query", url + "/platform/write", "jkuser01", "jkpwd-2026", "3201000001");
             string jylsh = "3201000001" + DateTime.Now.ToString("yyyyMMddHHmmss");
             WaitCarInfo waitCar = new WaitCarInfo { inspseq = jylsh, plateno = "苏A12345", plateclass = "02", vin = "LSVAM4187C2184571", model = "SVW7182LJD", fueltype = "A", ownername = "王明", inspstationcode = "3201000001", insplinecode = "01", insptype = "01", testmethod = "6", insptimes = "1", regtime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
@@ -70,7 +70,7 @@ namespace Example
             Console.WriteLine("WZ52 UploadVedio: " + platform.UploadVedio(jylsh, "01", "苏A12345", "02", "LSVAM4187C2184571", "01", DateTime.Now, "1", DateTime.Now, "0201", out code, out msg) + " " + code + " " + msg);
             Console.WriteLine("W09 ApplyDropTest: " + platform.ApplyDropTest(jylsh, "苏A12345", "02", "LSVAM4187C2184571", "张三", "李四", "王明", "车主申请退办", out msg) + " " + msg);
 
-            Console.WriteLine("== 004_ZalriRel: supervising web service ==");
+            Console.WriteLine("== ZalriRel: supervising web service ==");
             NhInterfaceV301 service = new NhInterfaceV301("3201000001", "01", url + "/nh");
             int errorCode;
             Console.WriteLine("GetSystemTime: " + service.GetSystemTime(out errorCode, out msg, out time) + " " + errorCode + " " + time);
@@ -87,7 +87,7 @@ namespace Example
             Console.WriteLine("UploadDeleteWaitCar: " + service.UploadDeleteWaitCar(info.PlateNumber, info.PlateType, out errorCode, out msg) + " " + errorCode + " " + msg);
             Console.WriteLine("UploadLineStatus: " + service.UploadLineStatus(2, out errorCode, out msg) + " " + errorCode + " " + msg);
 
-            Console.WriteLine("== 001_VehicleLogin: event sink of the login control ==");
+            Console.WriteLine("== Vehicle_Login: event sink of the login control ==");
             LoginEvents events = new LoginEvents();
             events.Click += () => Console.WriteLine("OnClick handled");
             events.KeyPress += (ref short Key) => { if (Key >= 'a' && Key <= 'z') Key -= 32; };
@@ -97,7 +97,7 @@ namespace Example
             sink.OnKeyPress(ref key);
             Console.WriteLine("OnKeyPress: 'a' came back as '" + (char)key + "'");
 
-            Console.WriteLine("== 002_RendaRix: exchange records ==");
+            Console.WriteLine("== RendaRix: exchange records ==");
             Console.WriteLine(JsonConvert.SerializeObject(new hhclxx { carno = "C0001", license = "苏A12345", licensetype = "02", licensecode = "1", vin = "LSVAM4187C2184571", fueltype = "A", odometer = "168520" }, Formatting.Indented));
             Console.WriteLine(JsonConvert.SerializeObject(new hhzjcx { tsno = "320100000101", testlinename = "1号线", testexpiredade = "2027-12-31", wstype = "WS-1", wsrovider = "南京环科", exchangetime = "3" }, Formatting.Indented));
             Console.WriteLine(JsonConvert.SerializeObject(new hhzbhgjl { license = "苏A12345", testno = "3201000001202612140001", carno = "C0001", vin = "LSVAM4187C2184571", tsno = "320100000101", teststation = "3201000001" }, Formatting.Indented));
