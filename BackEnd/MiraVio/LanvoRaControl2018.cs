@@ -65,32 +65,32 @@ namespace MiraVio
 			{
 				Hashtable hashtable = new Hashtable();
 				hashtable.Add("inspstationcode", this.stationID);
-				string text = this.PostMsg(this.query_url, "R10", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R10", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					receiveMsg = "发送失败：" + text;
+					receiveMsg = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
 					receiveMsg = "获取平台时间返回信息解析完成";
-					if (text2 == "1")
+					if (code == "1")
 					{
-						string text4 = "";
+						string serverTime = "";
 						// A successful reply with an empty body list throws on list[0]; the catch
 						// reports that as the exception message.
 						if (list[0].Contains("hbservertime") && list[0]["hbservertime"] != null)
 						{
-							text4 = list[0]["hbservertime"].ToString();
-							if (DateTime.TryParse(text4, out SysTime))
+							serverTime = list[0]["hbservertime"].ToString();
+							if (DateTime.TryParse(serverTime, out SysTime))
 							{
-								receiveMsg = receiveMsg + "格式化平台返回时间成功，当前时间：" + text4;
+								receiveMsg = receiveMsg + "格式化平台返回时间成功，当前时间：" + serverTime;
 								return true;
 							}
-							receiveMsg = receiveMsg + "格式化平台返回时间失败，当前时间：" + text4;
+							receiveMsg = receiveMsg + "格式化平台返回时间失败，当前时间：" + serverTime;
 						}
 						else
 						{
@@ -99,12 +99,12 @@ namespace MiraVio
 					}
 					else
 					{
-						receiveMsg = receiveMsg + "平台返回消息解析完成，但返回了失败信息：\r\n" + text3;
+						receiveMsg = receiveMsg + "平台返回消息解析完成，但返回了失败信息：\r\n" + msg;
 					}
 				}
 				else
 				{
-					receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+					receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 				}
 				return false;
 			}
@@ -127,29 +127,29 @@ namespace MiraVio
 				// underscore is sent. For example "02_small car" sends "02".
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
-				string text = this.PostMsg(this.query_url, "R11", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R11", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					receiveMsg = "发送失败：" + text;
+					receiveMsg = "发送失败：" + reply;
 					return null;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
 					receiveMsg = "获取机动车基本信息解析完成";
-					if (text2 == "1")
+					if (code == "1")
 					{
-						receiveMsg = receiveMsg + "," + text3;
+						receiveMsg = receiveMsg + "," + msg;
 						// Only the first record is returned; any further records in the body are
 						// ignored.
 						return list[0];
 					}
-					receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+					receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 					return null;
 				}
-				receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+				receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 				return null;
 			}
 			catch (Exception ex)
@@ -182,17 +182,17 @@ namespace MiraVio
 				hashtable.Add("gastatus", dr_carInfo["zt"].ToString());
 				// An empty exemption field is sent as the literal "无" rather than an empty string.
 				hashtable.Add("gaexemption", (dr_carInfo["sfmj"].ToString() == "") ? "无" : dr_carInfo["sfmj"].ToString());
-				string msg = this.PostMsg(this.query_url, "R01", hashtable);
-				if (msg.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R01", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					receiveMsg = "发送免检查询信息失败：" + msg;
+					receiveMsg = "发送免检查询信息失败：" + reply;
 					return false;
 				}
-				string receiveMsg2 = "";
+				string msg = "";
 				List<Hashtable> ht_list = null;
-				if (!this.AnalysisJsonStrQuery(msg, out code, out receiveMsg2, out ht_list))
+				if (!this.AnalysisJsonStrQuery(reply, out code, out msg, out ht_list))
 				{
-					receiveMsg = receiveMsg + "平台已返回，解析失败：\r\n" + receiveMsg2;
+					receiveMsg = receiveMsg + "平台已返回，解析失败：\r\n" + msg;
 					return false;
 				}
 				if (code == "1")
@@ -209,7 +209,7 @@ namespace MiraVio
 					receiveMsg += "平台返回信息中不包含免检状态字段\r\n";
 					return false;
 				}
-				receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + receiveMsg2;
+				receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 				return false;
 			}
 			catch (Exception ex)
@@ -232,21 +232,21 @@ namespace MiraVio
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
 				hashtable.Add("insptype", jylx.Contains("_") ? jylx.Split('_')[0] : jylx);
-				string text = this.PostMsg(this.query_url, "R12", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R12", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					receiveMsg = "发送失败：" + text;
+					receiveMsg = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (!this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (!this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					receiveMsg = "解析平台返回消息失败，原始返回信息：\r\n" + text;
+					receiveMsg = "解析平台返回消息失败，原始返回信息：\r\n" + reply;
 					return false;
 				}
-				if (text2 == "1")
+				if (code == "1")
 				{
 					// Both keys must be present to count as a warning; a reply with only one of
 					// them is reported as "no warning" and still returns true.
@@ -261,7 +261,7 @@ namespace MiraVio
 					}
 					return true;
 				}
-				receiveMsg = "查询完成但未查到，平台返回消息如下：\r\ncode：" + text2 + " | message:" + text3;
+				receiveMsg = "查询完成但未查到，平台返回消息如下：\r\ncode：" + code + " | message:" + msg;
 				return false;
 			}
 			catch (Exception ex)
@@ -283,21 +283,21 @@ namespace MiraVio
 				hashtable.Add("engineno", engineno);
 				hashtable.Add("fueltype", fueltype);
 				hashtable.Add("grossweight", grossweight);
-				string text = this.PostMsg(this.query_url, "R13", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R13", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					receiveMsg = "发送失败：" + text;
+					receiveMsg = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (!this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (!this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					receiveMsg = "解析平台返回消息失败，原始返回信息：\r\n" + text;
+					receiveMsg = "解析平台返回消息失败，原始返回信息：\r\n" + reply;
 					return false;
 				}
-				if (text2 == "1")
+				if (code == "1")
 				{
 					if (list[0].Contains("vin") && list[0].Contains("xxgkh"))
 					{
@@ -332,7 +332,7 @@ namespace MiraVio
 				}
 				else
 				{
-					receiveMsg = "查询完成但未查到，平台返回消息如下：\r\ncode：" + text2 + " | message:" + text3;
+					receiveMsg = "查询完成但未查到，平台返回消息如下：\r\ncode：" + code + " | message:" + msg;
 				}
 				return false;
 			}
@@ -348,7 +348,7 @@ namespace MiraVio
 			jcff = "";
 			// The status text built in this method is never returned, so callers only see the bool
 			// and jcff.
-			string empty = string.Empty;
+			string receiveMsg = string.Empty;
 			try
 			{
 				Hashtable hashtable = new Hashtable();
@@ -357,39 +357,39 @@ namespace MiraVio
 				hashtable.Add("plateno", hphm);
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
-				string text = this.PostMsg(this.query_url, "R21", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R21", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					empty = "发送失败：" + text;
+					receiveMsg = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (!this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (!this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					empty = "解析平台返回消息失败，原始返回信息" + text;
+					receiveMsg = "解析平台返回消息失败，原始返回信息" + reply;
 					return false;
 				}
-				if (text2 == "1")
+				if (code == "1")
 				{
 					if (list[0].Contains("testmethod") && list[0]["testmethod"].ToString() != "")
 					{
 						// A test method code not present in ht_jcff_name yields null and ToString
 						// throws; the catch then returns false.
 						jcff = this.ht_jcff_name[list[0]["testmethod"].ToString()].ToString();
-						empty = "查询VIN(" + vin + ")检测方法结果：VIN:" + ((list[0]["vin"] == null) ? "" : list[0]["vin"].ToString()) + "|testmethod:" + list[0]["testmethod"].ToString() + "|inspstationname:" + ((list[0].Contains("inspstationname") ? list[0]["inspstationname"].ToString() : null) ?? "");
+						receiveMsg = "查询VIN(" + vin + ")检测方法结果：VIN:" + ((list[0]["vin"] == null) ? "" : list[0]["vin"].ToString()) + "|testmethod:" + list[0]["testmethod"].ToString() + "|inspstationname:" + (list[0].Contains("inspstationname") ? list[0]["inspstationname"].ToString() : "");
 						return true;
 					}
-					empty = "解析返回信息完成，查询检测方法信息为空，返回的信息：" + text3;
+					receiveMsg = "解析返回信息完成，查询检测方法信息为空，返回的信息：" + msg;
 					return false;
 				}
-				empty = empty + "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+				receiveMsg = receiveMsg + "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 				return false;
 			}
 			catch (Exception ex)
 			{
-				empty = "检测方法查询出错：" + ex.Message;
+				receiveMsg = "检测方法查询出错：" + ex.Message;
 				return false;
 			}
 		}
@@ -406,18 +406,18 @@ namespace MiraVio
 				hashtable.Add("plateno", hphm);
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
-				string text = this.PostMsg(this.query_url, "R31", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R31", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + text;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					if (text2 == "1")
+					if (code == "1")
 					{
 						// Success requires a non-empty report number; an empty testno is treated
 						// the same as a missing one.
@@ -426,16 +426,16 @@ namespace MiraVio
 							bgdbh = list[0]["testno"].ToString();
 							return true;
 						}
-						error_info = "解析返回信息完成，到未查到报告单编号，返回的信息：" + text3;
+						error_info = "解析返回信息完成，到未查到报告单编号，返回的信息：" + msg;
 					}
 					else
 					{
-						error_info += text3;
+						error_info += msg;
 					}
 				}
 				else
 				{
-					error_info = text3 + "\r\n平台返回原始信息" + text;
+					error_info = msg + "\r\n平台返回原始信息" + reply;
 				}
 				return false;
 			}
@@ -461,26 +461,26 @@ namespace MiraVio
 				hashtable.Add("checker", shy);
 				hashtable.Add("applicant", sqr);
 				hashtable.Add("reason", reason);
-				string msg = this.PostMsg(this.write_url, "W09", hashtable);
-				if (msg.Contains("Send_Error"))
+				string reply = this.PostMsg(this.write_url, "W09", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + msg;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				string msg2 = "";
-				string receiveMsg = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> ht_list = null;
-				if (this.AnalysisJsonStrQuery(msg, out msg2, out receiveMsg, out ht_list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out ht_list))
 				{
-					if (msg2 == "1")
+					if (code == "1")
 					{
 						return true;
 					}
-					error_info = receiveMsg;
+					error_info = msg;
 				}
 				else
 				{
-					error_info = "解析平台返回消息失败，原始返回信息" + msg;
+					error_info = "解析平台返回消息失败，原始返回信息" + reply;
 				}
 				return false;
 			}
@@ -503,18 +503,18 @@ namespace MiraVio
 				hashtable.Add("plateno", hphm);
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
-				string text = this.PostMsg(this.query_url, "R22", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R22", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + text;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					if (text2 == "1")
+					if (code == "1")
 					{
 						// A signal of "1" means upload is needed; any other non-empty value
 						// returns true with need_upload false.
@@ -527,16 +527,16 @@ namespace MiraVio
 							error_info = ((list[0]["message"] == null) ? "" : list[0]["message"].ToString());
 							return true;
 						}
-						error_info = "解析返回信息完成，检测是否需要为空，返回的信息：" + text3;
+						error_info = "解析返回信息完成，检测是否需要为空，返回的信息：" + msg;
 					}
 					else
 					{
-						error_info += "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+						error_info += "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 					}
 				}
 				else
 				{
-					error_info = "解析平台返回消息失败，原始返回信息" + text;
+					error_info = "解析平台返回消息失败，原始返回信息" + reply;
 				}
 				return false;
 			}
@@ -559,18 +559,18 @@ namespace MiraVio
 				hashtable.Add("plateno", hphm);
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
-				string text = this.PostMsg(this.query_url, "R32", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R32", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + text;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					if (text2 == "1")
+					if (code == "1")
 					{
 						// Unlike the other queries, an empty body list is checked here instead of
 						// throwing on list[0].
@@ -579,16 +579,16 @@ namespace MiraVio
 							reasons = list[0];
 							return true;
 						}
-						error_info = "解析返回信息完成，审核不通过信息为空，返回的信息：" + text3;
+						error_info = "解析返回信息完成，审核不通过信息为空，返回的信息：" + msg;
 					}
 					else
 					{
-						error_info += "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+						error_info += "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 					}
 				}
 				else
 				{
-					error_info = text3 + "\r\n平台返回原始信息" + text;
+					error_info = msg + "\r\n平台返回原始信息" + reply;
 				}
 				return false;
 			}
@@ -611,18 +611,18 @@ namespace MiraVio
 				hashtable.Add("plateno", hphm);
 				hashtable.Add("plateclass", hpzl.Contains("_") ? hpzl.Split('_')[0] : hpzl);
 				hashtable.Add("vin", vin);
-				string text = this.PostMsg(this.query_url, "R23", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.query_url, "R23", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + text;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				string text2 = "";
-				string text3 = "";
+				string code = "";
+				string msg = "";
 				List<Hashtable> list = null;
-				if (this.AnalysisJsonStrQuery(text, out text2, out text3, out list))
+				if (this.AnalysisJsonStrQuery(reply, out code, out msg, out list))
 				{
-					if (text2 == "1")
+					if (code == "1")
 					{
 						if (list[0].Contains("obdcommresult") && list[0]["obdcommresult"].ToString() != "")
 						{
@@ -635,16 +635,16 @@ namespace MiraVio
 							error_info = (list[0].Contains("obdcomm1") ? ("本车记录：" + list[0]["obdcomm1"].ToString()) : "") + (list[0].Contains("obdcomm2") ? ("|同型号车记录：" + list[0]["obdcomm2"].ToString()) : "") + (list[0].Contains("message") ? ("|说明：" + list[0]["message"].ToString()) : "");
 							return true;
 						}
-						error_info = "解析返回信息完成，查询OBD通讯情况信息为空，返回的信息：" + text3;
+						error_info = "解析返回信息完成，查询OBD通讯情况信息为空，返回的信息：" + msg;
 					}
 					else
 					{
-						error_info += "解析返回信息完成，平台返回失败信息：\r\n" + text3;
+						error_info += "解析返回信息完成，平台返回失败信息：\r\n" + msg;
 					}
 				}
 				else
 				{
-					error_info = "解析平台返回消息失败，原始返回信息" + text;
+					error_info = "解析平台返回消息失败，原始返回信息" + reply;
 				}
 				return false;
 			}
@@ -709,13 +709,13 @@ namespace MiraVio
 				hashtable.Add("maintain", model.maintain);
 				hashtable.Add("reserve", model.reserve);
 				hashtable.Add("reservetime", model.reservetime);
-				string msg = this.PostMsg(this.write_url, "W01", hashtable);
-				if (msg.Contains("Send_Error"))
+				string reply = this.PostMsg(this.write_url, "W01", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + msg;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				if (this.AnalysisJsonStrWrite(msg, out code, out error_info))
+				if (this.AnalysisJsonStrWrite(reply, out code, out error_info))
 				{
 					// A reply that parses but carries any code other than "1" returns false, with
 					// the platform message left in error_info.
@@ -757,13 +757,13 @@ namespace MiraVio
 				hashtable.Add("filesize", "");
 				hashtable.Add("filecode", zp_code);
 				hashtable.Add("photofile", zp);
-				string msg = this.PostMsg(this.write_url, "WZ51", hashtable);
-				if (msg.Contains("Send_Error"))
+				string reply = this.PostMsg(this.write_url, "WZ51", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + msg;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				if (this.AnalysisJsonStrWrite(msg, out code, out error_info))
+				if (this.AnalysisJsonStrWrite(reply, out code, out error_info))
 				{
 					return code == "1";
 				}
@@ -799,13 +799,13 @@ namespace MiraVio
 				hashtable.Add("createtime", lxsj.ToString("yyyy-MM-dd HH:mm:ss"));
 				hashtable.Add("filesize", "");
 				hashtable.Add("filecode", lx_code);
-				string text = this.PostMsg(this.write_url, "WZ52", hashtable);
-				if (text.Contains("Send_Error"))
+				string reply = this.PostMsg(this.write_url, "WZ52", hashtable);
+				if (reply.Contains("Send_Error"))
 				{
-					error_info = "发送失败：" + text;
+					error_info = "发送失败：" + reply;
 					return false;
 				}
-				if (this.AnalysisJsonStrWrite(text, out code, out error_info))
+				if (this.AnalysisJsonStrWrite(reply, out code, out error_info))
 				{
 					return code == "1";
 				}
