@@ -821,41 +821,32 @@ namespace MiraVio
 
 		private string PostMsg(string urlStr, string jkid, Hashtable body)
 		{
-			string text = "";
 			try
 			{
-				text = "begin";
 				// Multipart boundary built from the current tick count in hex, so it changes per
 				// call; the payload must never contain this exact text or the server would split a
 				// part early.
-				string str = "----" + DateTime.Now.Ticks.ToString("x");
-				// Opening delimiter kept for reference; every part below writes its own
-				// "--boundary" prefix through the format string instead.
-				byte[] bytes = Encoding.ASCII.GetBytes("--" + str + "\r\n");
+				string boundary = "----" + DateTime.Now.Ticks.ToString("x");
 				// Closing delimiter; it must be written last, after all parts, or the server sees
 				// an unterminated multipart body.
-				byte[] bytes2 = Encoding.ASCII.GetBytes("--" + str + "--\r\n");
+				byte[] closingBytes = Encoding.ASCII.GetBytes("--" + boundary + "--\r\n");
 				MemoryStream memoryStream = new MemoryStream();
-				text += "|init_interface";
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(urlStr);
 				httpWebRequest.Method = "POST";
 				httpWebRequest.Timeout = 20000;
-				httpWebRequest.ContentType = "multipart/form-data; boundary=" + str;
-				text += "|add_jkuser";
+				httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundary;
 				// Each part is "--boundary", a Content-Disposition naming the field, a blank line,
 				// then the value; {0} is the field name and {1} the value, both inserted
 				// unescaped.
-				string format = "--" + str + "\r\nContent-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}\r\n";
-				string s = string.Format(format, "jkuser", this.jkUser);
+				string format = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}\r\n";
+				string part = string.Format(format, "jkuser", this.jkUser);
 				// Parts are encoded as UTF-8 so Chinese field values such as owner names survive;
 				// the boundary text itself is plain ASCII either way.
-				byte[] bytes3 = Encoding.UTF8.GetBytes(s);
-				memoryStream.Write(bytes3, 0, bytes3.Length);
-				text += "|add_jkpwd";
-				s = string.Format(format, "jkpasswd", this.jkPwd);
-				bytes3 = Encoding.UTF8.GetBytes(s);
-				memoryStream.Write(bytes3, 0, bytes3.Length);
-				text += "|init_jkjsondata";
+				byte[] partBytes = Encoding.UTF8.GetBytes(part);
+				memoryStream.Write(partBytes, 0, partBytes.Length);
+				part = string.Format(format, "jkpasswd", this.jkPwd);
+				partBytes = Encoding.UTF8.GetBytes(part);
+				memoryStream.Write(partBytes, 0, partBytes.Length);
 				SendMsgModel sendMsgModel = new SendMsgModel();
 				sendMsgModel.jkid = jkid;
 				// Request time uses the local clock in compact form, e.g. 2-digit fields with no
@@ -865,30 +856,27 @@ namespace MiraVio
 				// The caller's field table becomes the single element of the body list, so every
 				// request carries exactly one body object.
 				sendMsgModel.body.Add(body);
-				string value = JsonConvert.SerializeObject(sendMsgModel, Formatting.Indented);
-				text += "|add_jkjsondata";
-				s = string.Format(format, "jsondata", value);
-				bytes3 = Encoding.UTF8.GetBytes(s);
-				memoryStream.Write(bytes3, 0, bytes3.Length);
-				memoryStream.Write(bytes2, 0, bytes2.Length);
-				text += "|data_ready";
+				string jsonData = JsonConvert.SerializeObject(sendMsgModel, Formatting.Indented);
+				part = string.Format(format, "jsondata", jsonData);
+				partBytes = Encoding.UTF8.GetBytes(part);
+				memoryStream.Write(partBytes, 0, partBytes.Length);
+				memoryStream.Write(closingBytes, 0, closingBytes.Length);
 				// Length is read before rewinding so ContentLength matches the exact number of
 				// buffered bytes; a mismatch makes the request stream throw on write or close.
 				long length = memoryStream.Length;
 				memoryStream.Position = 0L;
-				byte[] array = new byte[length];
+				byte[] requestBytes = new byte[length];
 				// The whole body is copied into one array so it can be both sent and logged; large
 				// photo payloads are therefore held twice in memory.
-				memoryStream.Read(array, 0, array.Length);
+				memoryStream.Read(requestBytes, 0, requestBytes.Length);
 				memoryStream.Close();
-				text += "|data_send";
 				httpWebRequest.ContentLength = length;
 				Stream requestStream = httpWebRequest.GetRequestStream();
-				requestStream.Write(array, 0, array.Length);
+				requestStream.Write(requestBytes, 0, requestBytes.Length);
 				requestStream.Close();
 				// The log copy is decoded as ASCII, so non-ASCII characters from UTF-8 fields
 				// appear as '?' in the log rather than as readable text.
-				string sentLog = Encoding.ASCII.GetString(array);
+				string sentLog = Encoding.ASCII.GetString(requestBytes);
 				// The password is passed through the same UTF-8 to ASCII round trip as the log
 				// text, so the masking replace still finds it when it contains non-ASCII
 				// characters.
@@ -900,24 +888,22 @@ namespace MiraVio
 					sentLog = sentLog.Replace(pwdLog, "******");
 				}
 				INIIO.saveSocketLogInf(urlStr + "\r\nSend:\r\n" + sentLog);
-				text += "|received_data";
-				string str2 = "";
+				string reply = "";
 				using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
 				{
 					// The response is always decoded as UTF-8 regardless of the charset the server
 					// declares.
 					using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding("utf-8")))
 					{
-						str2 = streamReader.ReadToEnd();
+						reply = streamReader.ReadToEnd();
 					}
 					httpWebResponse.Close();
 				}
 				// Abort after the response is fully read releases the connection; it does not
 				// cancel anything already received.
 				httpWebRequest.Abort();
-				text += "|send_finish";
-				INIIO.saveSocketLogInf("\r\nReceived:\r\n" + str2);
-				return str2;
+				INIIO.saveSocketLogInf("\r\nReceived:\r\n" + reply);
+				return reply;
 			}
 			catch (Exception ex)
 			{
