@@ -801,11 +801,10 @@ namespace ZalriRel
                 nhmessageElem.SetAttribute("StationNumber", stationID);
                 nhmessageElem.SetAttribute("LineNumber", lineID);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "GetTime");
 
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
 
                 #endregion
@@ -893,11 +892,10 @@ namespace ZalriRel
                 nhmessageElem.SetAttribute("StationNumber", stationID);
                 nhmessageElem.SetAttribute("LineNumber", lineID);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "GetVehicleList");
 
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
 
                 #endregion
@@ -972,7 +970,6 @@ namespace ZalriRel
                 nhmessageElem.SetAttribute("StationNumber", stationID);
                 nhmessageElem.SetAttribute("LineNumber", lineID);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "GetVehicleInfo");
                 System.Xml.XmlElement xe_2 = xmldoc.CreateElement("VehicleInfo");
@@ -987,7 +984,7 @@ namespace ZalriRel
                 xe_2.AppendChild(xe_4);
                 xe_2.AppendChild(xe_5);
                 xe_1.AppendChild(xe_2);
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
 
                 #endregion
@@ -1111,7 +1108,6 @@ namespace ZalriRel
                 nhmessageElem.SetAttribute("StationNumber", stationID);
                 nhmessageElem.SetAttribute("LineNumber", lineID);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "VehicleInspection");
                 // Holds every field as a child element. The service receives the children in the
@@ -1446,7 +1442,7 @@ namespace ZalriRel
                 xn_2.AppendChild(xn_2_78);
                 xn_2.AppendChild(xn_2_79);
                 xe_1.AppendChild(xn_2);
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
                 #endregion
 
@@ -1500,11 +1496,10 @@ namespace ZalriRel
                 // element. This is the only request in this class built that way.
                 nhmessageElem.SetAttribute("TestRunningNumber", jylsh);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "VehicleInspectionCancel");
 
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
 
                 #endregion
@@ -1550,7 +1545,6 @@ namespace ZalriRel
                 nhmessageElem.SetAttribute("StationNumber", stationID);
                 nhmessageElem.SetAttribute("LineNumber", lineID);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "VehicleRevoke");
                 System.Xml.XmlElement xe_2 = xmldoc.CreateElement("VehicleInfo");
@@ -1562,7 +1556,7 @@ namespace ZalriRel
                 xe_2.AppendChild(xe_2_1);
                 xe_2.AppendChild(xe_2_2);
                 xe_1.AppendChild(xe_2);
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
 
                 #endregion
@@ -1616,14 +1610,13 @@ namespace ZalriRel
                 nhmessageElem.SetAttribute("StationNumber", stationID);
                 nhmessageElem.SetAttribute("LineNumber", lineID);
                 xmldoc.AppendChild(nhmessageElem);
-                System.Xml.XmlNode xn_1 = xmldoc.SelectSingleNode("NHMessage");
                 System.Xml.XmlElement xe_1 = xmldoc.CreateElement("Request");
                 xe_1.SetAttribute("Name", "UploadLineStatus");
                 System.Xml.XmlElement xe_2 = xmldoc.CreateElement("Status");
                 // Sent as the plain decimal number, 1 through 6.
                 xe_2.InnerText = line_status.ToString();
                 xe_1.AppendChild(xe_2);
-                xn_1.AppendChild(xe_1);
+                nhmessageElem.AppendChild(xe_1);
                 string req_txt = ConvertXmlToString(xmldoc);
 
                 #endregion
@@ -1670,8 +1663,7 @@ namespace ZalriRel
             stream.Close();
             // Adds encoding="utf-8" to the declaration. This only matches the exact text xml
             // version="1.0", so a declaration written any other way would pass through unchanged.
-            string outStr = xmlString.Replace("xml version=\"1.0\"", "xml version=\"1.0\" encoding=\"utf-8\"");
-            return outStr;
+            return xmlString.Replace("xml version=\"1.0\"", "xml version=\"1.0\" encoding=\"utf-8\"");
         }
 
         #endregion
